@@ -10,7 +10,7 @@ public static class Host
 	static void Main(string[] args)
 	{
 		PlayerPrefs.Open("playerprefs.txt");
-		Start(args.Length > 1 ? int.Parse(args[0]) : 1024, args.Length > 1 ? int.Parse(args[1]) : 768);
+		Start(args.Length > 1 ? int.Parse(args[0]) : Screen.width, args.Length > 1 ? int.Parse(args[1]) : Screen.height);
 		for(var line = "wait"; line != null && !Engine.quit; line = Console.ReadLine())
 		{
 			Run(line);
