@@ -5,7 +5,7 @@ using Xunit;
 
 // Each test starts the program as its start does, PlayerPrefs in memory, and types commands; each command
 // runs one second of frames and prints the last one.
-public class JobTests
+public class MenuTests
 {
 	StringWriter output = new StringWriter();
 
